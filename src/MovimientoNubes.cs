@@ -1,0 +1,31 @@
+using UnityEngine;
+
+/// <summary>
+/// Cloud that drifts left at velocidad units per second.
+/// </summary>
+public class MovimientoNubes : MonoBehaviour {
+  
+    //CoordenadaY
+    float randomY;
+
+    //scala
+    float randomScale;
+
+    public float maxY;
+    public float minY;
+    public float minScale;
+    public float maxScale;
+    public float velocidad;
+
+    private void Start()
+    {
+        // Random height and scale are picked once here but never applied to the transform.
+        randomY = Random.Range(minY, maxY);
+        randomScale = Random.Range(minScale, maxScale);
+    }
+
+    // Update is called once per frame
+    void Update () {
+        transform.position += Vector3.left * velocidad * Time.deltaTime; 
+    }
+}
