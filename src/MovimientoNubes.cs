@@ -19,9 +19,10 @@ public class MovimientoNubes : MonoBehaviour {
 
     private void Start()
     {
-        // Random height and scale are picked once here but never applied to the transform.
         randomY = Random.Range(minY, maxY);
         randomScale = Random.Range(minScale, maxScale);
+        transform.position = new Vector3(transform.position.x, randomY, transform.position.z);
+        transform.localScale = Vector3.one * randomScale;
     }
 
     // Update is called once per frame
