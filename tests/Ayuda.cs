@@ -21,14 +21,11 @@ static class Ayuda
     }
 
     public static GameObject O(string nombre) { return GameObject.Find(nombre); }
-}
 
-static class AyudaPartida
-{
     /// <summary>Main as the menu leaves it: both choices and a new match saved.</summary>
     public static Programa Partida(int selector1 = 0, int selector2 = 0)
     {
-        Programa juego = Ayuda.Arrancar();
+        Programa juego = Arrancar();
         ES3.Save<int>("selector1", selector1);
         ES3.Save<int>("selector2", selector2);
         ES3.Save<bool>("nuevaPartida", true);
@@ -36,6 +33,6 @@ static class AyudaPartida
         return juego;
     }
 
-    public static Vector2 Velocidad(string jugador) { return Ayuda.O(jugador).GetComponent<Rigidbody2D>().velocity; }
-    public static bool Bool(string objeto, string nombre) { return Ayuda.O(objeto).GetComponent<Animator>().GetBool(nombre); }
+    public static Vector2 Velocidad(string jugador) { return O(jugador).GetComponent<Rigidbody2D>().velocity; }
+    public static bool Bool(string objeto, string nombre) { return O(objeto).GetComponent<Animator>().GetBool(nombre); }
 }

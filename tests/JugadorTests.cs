@@ -1,7 +1,6 @@
 using UnityEngine;
 using Xunit;
 using static Ayuda;
-using static AyudaPartida;
 
 public class JugadorTests
 {

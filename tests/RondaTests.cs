@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 using static Ayuda;
-using static AyudaPartida;
 
 public class RondaTests
 {

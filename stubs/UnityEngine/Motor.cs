@@ -106,8 +106,8 @@ namespace UnityEngine
 
         static void Enviar(GameObject a, GameObject otro, string mensaje)
         {
-            object dato = mensaje == "OnTriggerEnter2D" ? otro.GetComponent<Collider2D>() : (object)new Collision2D(otro);
             if (!a.activoEnJerarquia) return;
+            object dato = mensaje == "OnTriggerEnter2D" ? otro.GetComponent<Collider2D>() : (object)new Collision2D(otro);
             foreach (Component c in a.componentes.ToArray())
                 if (c is MonoBehaviour s) Llamar(s, mensaje, dato);
         }
