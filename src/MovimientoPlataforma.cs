@@ -35,6 +35,12 @@ public class MovimientoPlataforma : MonoBehaviour
         if (collision.CompareTag("CrearPlataformas")) SpawnPlataformas.spawn.GenerarPlataformas();
     }
 
+    //METODO QUE QUITA LA PLATAFORMA DESTRUIDA DEL EVENTO DE VELOCIDAD
+    private void OnDestroy()
+    {
+        PlataformaControlTiempo.tiempo.changeTime.RemoveListener(ModificarVelocidad);
+    }
+
     //METODO QUE CONTROL LAS VELOCIDADES DE LAS PLATAFORMAS
     public void ModificarVelocidad()
     {

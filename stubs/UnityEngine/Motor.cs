@@ -143,7 +143,7 @@ namespace UnityEngine
         }
 
         // Calls a script's message method, private ones too, as Unity does; not on a destroyed script.
-        static void Llamar(MonoBehaviour s, string metodo, object dato = null)
+        internal static void Llamar(MonoBehaviour s, string metodo, object dato = null)
         {
             if (s == null) return;
             MethodInfo m = s.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);

@@ -158,6 +158,8 @@ namespace UnityEngine
         {
             foreach (Transform hijo in transform.hijos.ToArray())
                 hijo.gameObject.Destruir();
+            foreach (Component c in componentes.ToArray())
+                if (c is MonoBehaviour s && s.despierto) Motor.Llamar(s, "OnDestroy");
             destruido = true;
             foreach (Component c in componentes) c.destruido = true;
             Motor.objetos.Remove(this);
