@@ -1,7 +1,4 @@
 using UnityEngine;
-using static UnityEngine.UI.Image;
-using UnityEngine.Rendering;
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Horizontal movement, knockback and death for one player; the player field picks the input axes

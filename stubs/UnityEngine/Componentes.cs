@@ -172,6 +172,4 @@ namespace UnityEngine.UI
         public VerticalWrapMode verticalOverflow;
         public FontStyle fontStyle;
     }
-
-    public class Image : Behaviour { }
 }
