@@ -68,23 +68,23 @@ public class SpawnPlataformas : MonoBehaviour
         {
             tiempoEspera = false;
 
-            bool f = boolAleatorio();
-            bool c = boolAleatorio();
-            bool i = boolAleatorio();
-            bool t = boolAleatorio();
-            bool x = boolAleatorio();
-            bool y = boolAleatorio();
+            bool derecha1 = boolAleatorio();
+            bool derecha2 = boolAleatorio();
+            bool derecha3 = boolAleatorio();
+            bool izquierda1 = boolAleatorio();
+            bool izquierda2 = boolAleatorio();
+            bool izquierda3 = boolAleatorio();
             //de 1 generar 3 plataformas
 
 
-            InstanciarPlataforma(f, 1.6f * factorSeparacionPlataforma);
+            InstanciarPlataforma(derecha1, 1.6f * factorSeparacionPlataforma);
             // Column positions are scaled by factorSeparacionPlataforma, e.g. 4.6 at 1.2 gives
             // 5.52.
-            InstanciarPlataforma(c, 4.6f * factorSeparacionPlataforma);
-            InstanciarPlataforma(i, 7.6f * factorSeparacionPlataforma);
+            InstanciarPlataforma(derecha2, 4.6f * factorSeparacionPlataforma);
+            InstanciarPlataforma(derecha3, 7.6f * factorSeparacionPlataforma);
 
             //si ninguna se ha generado
-            if ((f == false) && (c == false) && (i == false))
+            if ((derecha1 == false) && (derecha2 == false) && (derecha3 == false))
             {
                 // Forces one platform in a random column of this side when none was chosen.
                 InstanciarPlataformaPosAleatoria(false);
@@ -95,14 +95,14 @@ public class SpawnPlataformas : MonoBehaviour
 
             //de 1 generar 3 plataformas
             
-            InstanciarPlataforma(t, -(7.5f * factorSeparacionPlataforma));
+            InstanciarPlataforma(izquierda1, -(7.5f * factorSeparacionPlataforma));
             // The left side uses slightly different offsets from the right, so the two sides are
             // not mirror images.
-            InstanciarPlataforma(x, -(4.8f * factorSeparacionPlataforma));
-            InstanciarPlataforma(y, -(1.9f * factorSeparacionPlataforma));
+            InstanciarPlataforma(izquierda2, -(4.8f * factorSeparacionPlataforma));
+            InstanciarPlataforma(izquierda3, -(1.9f * factorSeparacionPlataforma));
 
             //si ninguna se ha generado
-            if ((t == false) && (x == false) && (y == false))
+            if ((izquierda1 == false) && (izquierda2 == false) && (izquierda3 == false))
             {
                 InstanciarPlataformaPosAleatoria(true);
             }
@@ -114,9 +114,9 @@ public class SpawnPlataformas : MonoBehaviour
     /// Platforms spawn at height 6 and need a MovimientoPlataforma on the prefab, started with
     /// Init.
     /// </summary>
-    void InstanciarPlataforma(bool b, float pos)
+    void InstanciarPlataforma(bool generar, float pos)
     {
-        if (b)
+        if (generar)
         {
             GameObject clon = Instantiate(prefabPlataforma, new Vector3(pos, 6, 0), Quaternion.identity);
             clon.GetComponent<MovimientoPlataforma>().Init();
@@ -124,16 +124,16 @@ public class SpawnPlataformas : MonoBehaviour
     }
 
     /// <summary>
-    /// caso true picks a left-side column, false a right-side one; the three columns are equally
-    /// likely.
+    /// ladoIzquierdo true picks a left-side column, false a right-side one; the three columns are
+    /// equally likely.
     /// </summary>
-    void InstanciarPlataformaPosAleatoria(bool caso)
+    void InstanciarPlataformaPosAleatoria(bool ladoIzquierdo)
     {
         int i = Random.Range(0, 3);
         float primera;
         float segunda;
         float tercera;
-        if (caso)
+        if (ladoIzquierdo)
         {
             primera = -(7.5f * factorSeparacionPlataforma);
             segunda = -(4.8f * factorSeparacionPlataforma);
