@@ -16,7 +16,7 @@ public class ES2Tests
     }
 
     [Fact]
-    public void Job11_LineRendererVuelveConTodosSusCampos()
+    public void LineRendererVuelveConTodosSusCampos()
     {
         Ayuda.Arrancar();
         LineRenderer l = new GameObject("Linea").AddComponent<LineRenderer>();
@@ -56,7 +56,7 @@ public class ES2Tests
     }
 
     [Fact]
-    public void Job11_LineaSinPuntosVuelveSinPuntos()
+    public void LineaSinPuntosVuelveSinPuntos()
     {
         LineRenderer v = IdaYVuelta(new ES2UserType_UnityEngineLineRenderer(), new GameObject().AddComponent<LineRenderer>());
         Assert.Equal(0, v.positionCount);
@@ -64,7 +64,7 @@ public class ES2Tests
     }
 
     [Fact]
-    public void Job11_RectTransformYTextVuelvenConSusCampos()
+    public void RectTransformYTextVuelvenConSusCampos()
     {
         RectTransform r = new GameObject().AddComponent<RectTransform>();
         r.hideFlags = HideFlags.HideInHierarchy | HideFlags.NotEditable;

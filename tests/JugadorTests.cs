@@ -5,7 +5,7 @@ using static Ayuda;
 public class JugadorTests
 {
     [Fact]
-    public void Job3_CorrerConTopeYSinInercia()
+    public void CorrerConTopeYSinInercia()
     {
         Programa juego = Partida();
         float x = O("Jugador1").transform.position.x;
@@ -23,7 +23,7 @@ public class JugadorTests
     }
 
     [Fact]
-    public void Job3_ConMandoSoloCuentanLosEjesDelMando()
+    public void ConMandoSoloCuentanLosEjesDelMando()
     {
         Programa juego = Partida();
         juego.Leer("mando si", "P1_horizontal=1", "P1_horizontal=1");
@@ -34,7 +34,7 @@ public class JugadorTests
     }
 
     [Fact]
-    public void Job4_EmpujeDeLaBalaIgnoraLaEntradaUnTiempo()
+    public void EmpujeDeLaBalaIgnoraLaEntradaUnTiempo()
     {
         Programa juego = Partida();
         juego.Leer("esperar 30", "P2_Fire", "choca Jugador1 Bala(Clone)", "choca Jugador2 Bala(Clone)");
@@ -49,7 +49,7 @@ public class JugadorTests
     }
 
     [Fact]
-    public void Job5_SaltoDobleDesdeElSueloYPlataformaQueLleva()
+    public void SaltoDobleDesdeElSueloYPlataformaQueLleva()
     {
         Programa juego = Partida();
         juego.Leer("P1_Jump");
@@ -76,7 +76,7 @@ public class JugadorTests
     }
 
     [Fact]
-    public void Job6_DisparoConLaAnimacionElegidaYEspera()
+    public void DisparoConLaAnimacionElegidaYEspera()
     {
         Programa juego = Partida(3, 1);
         juego.Leer("esperar 30", "P1_Fire");

@@ -5,7 +5,7 @@ using static Ayuda;
 public class MenuTests
 {
     [Fact]
-    public void Job1_ArrancaEnMenuYEscapeSale()
+    public void ArrancaEnMenuYEscapeSale()
     {
         Programa juego = Arrancar();
         Assert.Equal("Menu", Motor.escena);
@@ -14,7 +14,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job2_EleccionCruzadaGuardaYCargaMainUnSegundoDespues()
+    public void EleccionCruzadaGuardaYCargaMainUnSegundoDespues()
     {
         Programa juego = Arrancar();
         juego.Leer("Space");
@@ -42,7 +42,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job2_NadaAntesDeSpaceYLosCursoresDanLaVuelta()
+    public void NadaAntesDeSpaceYLosCursoresDanLaVuelta()
     {
         Programa juego = Arrancar();
         juego.Leer("RightArrow D", "", "P1_Fire P2_Fire");
@@ -60,7 +60,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Job10_FinalSpaceEmpiezaPartidaYEscapeVaAlMenu()
+    public void FinalSpaceEmpiezaPartidaYEscapeVaAlMenu()
     {
         Programa juego = Arrancar();
         Motor.Cargar(2);

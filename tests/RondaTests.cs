@@ -8,7 +8,7 @@ public class RondaTests
     static List<GameObject> Nuevas() { return Motor.objetos.FindAll(o => o.name == "Plataforma(Clone)"); }
 
     [Fact]
-    public void Job7_PlataformasCaenSeCreanYSeDestruyen()
+    public void PlataformasCaenSeCreanYSeDestruyen()
     {
         Programa juego = Partida();
         juego.Leer("esperar 50");
@@ -25,7 +25,7 @@ public class RondaTests
     }
 
     [Fact]
-    public void Job7_FilasDeUnoATresPorLadoTrasLaEspera()
+    public void FilasDeUnoATresPorLadoTrasLaEspera()
     {
         Programa juego = Partida();
         for (int i = 0; i < 20; i++)
@@ -41,7 +41,7 @@ public class RondaTests
     }
 
     [Fact]
-    public void Job7_LaVelocidadSubeHastaSuTopeYLaTomanLasQueCaen()
+    public void LaVelocidadSubeHastaSuTopeYLaTomanLasQueCaen()
     {
         Programa juego = Partida();
         juego.Leer("esperar 302");
@@ -54,7 +54,7 @@ public class RondaTests
     }
 
     [Fact]
-    public void Job8_NubeConAlturaYEscalaDeSusAjustes()
+    public void NubeConAlturaYEscalaDeSusAjustes()
     {
         Programa juego = Partida();
         MovimientoNubes nube = O("Nube").GetComponent<MovimientoNubes>();
@@ -71,7 +71,7 @@ public class RondaTests
     }
 
     [Fact]
-    public void Job9_LavaQuitaUnaVidaYEmpiezaOtraRonda()
+    public void LavaQuitaUnaVidaYEmpiezaOtraRonda()
     {
         Programa juego = Partida();
         juego.Leer("", "entra Jugador2 Lava", "entra Jugador2 Lava");
@@ -91,7 +91,7 @@ public class RondaTests
     }
 
     [Fact]
-    public void Job9_UltimaVidaLlevaAFinalYLaNuevaPartidaLasRepone()
+    public void UltimaVidaLlevaAFinalYLaNuevaPartidaLasRepone()
     {
         Programa juego = Partida();
         for (int vidas = 2; vidas >= 0; vidas--)
